@@ -171,13 +171,12 @@ namespace TELTANEX.VELROVEL.ACP32
                 Datapart = Datapart + "..";
 
             // ot and tt share one byte. For example, ot 0x10 with tt 0x02 prints as 0x12.
-            return " Header:\n0x" + ToHex(trgt) + ".0x" + ToHex(src) + ".0x" + ToHex(cmd) + ".0x" + ToHex((byte)(ot | tt)) + ".0x" + ToHex(index) + "\n\nPayload:\n" + Datapart; ;
+            return " Header:\n0x" + ToHex(trgt) + ".0x" + ToHex(src) + ".0x" + ToHex(cmd) + ".0x" + ToHex((byte)(ot | tt)) + ".0x" + ToHex(index) + "\n\nPayload:\n" + Datapart;
         }
 
         public string ToLogString()
         {
             System.Text.StringBuilder LayerContent = new System.Text.StringBuilder();
-            LayerContent.Append("");
             LayerContent.Append("Trgt: 0x");
             LayerContent.Append(ToHex(trgt));
             LayerContent.Append(" Src: 0x");
@@ -224,9 +223,8 @@ namespace TELTANEX.VELROVEL.ACP32
         public string ToPlainLogString()
         {
             System.Text.StringBuilder LayerContent = new System.Text.StringBuilder();
-            int offset = 0;
             // Reads the whole encoded frame, header included, not just data.
-            for (int i = offset; i < RawData.Count; i++)
+            for (int i = 0; i < RawData.Count; i++)
             {
                 LayerContent.Append("0x");
                 LayerContent.Append(ToHex(RawData[i]));
