@@ -1,5 +1,4 @@
 using System;
-using System.Resources;
 
 namespace TELTANEX.VELROVEL.ACP32
 {
