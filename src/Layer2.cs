@@ -67,22 +67,22 @@ namespace TELTANEX.VELROVEL.ACP32
         /// </summary>
         public static int GetOTVal(string OTName)
         {
-            if (OTName == OPERATIONTYPES.OT_Set.ToString()) return 0;
-            if (OTName == OPERATIONTYPES.OT_Get.ToString()) return 1;
-            if (OTName == OPERATIONTYPES.OT_2.ToString()) return 2;
-            if (OTName == OPERATIONTYPES.OT_Start.ToString()) return 3;
-            if (OTName == OPERATIONTYPES.OT_End.ToString()) return 4;
-            if (OTName == OPERATIONTYPES.OT_SetGet.ToString()) return 5;
-            if (OTName == OPERATIONTYPES.OT_6.ToString()) return 6;
-            if (OTName == OPERATIONTYPES.OT_7.ToString()) return 7;
-            if (OTName == OPERATIONTYPES.OT_Status.ToString()) return 8;
-            if (OTName == OPERATIONTYPES.OT_FrameDone.ToString()) return 9;
-            if (OTName == OPERATIONTYPES.OT_Busy.ToString()) return 10;
-            if (OTName == OPERATIONTYPES.OT_B.ToString()) return 11;
-            if (OTName == OPERATIONTYPES.OT_C.ToString()) return 12;
-            if (OTName == OPERATIONTYPES.OT_D.ToString()) return 13;
-            if (OTName == OPERATIONTYPES.OT_E.ToString()) return 14;
-            if (OTName == OPERATIONTYPES.OT_Error.ToString()) return 15;
+            if (OTName == OPERATIONTYPES.OT_Set.ToString()) return (int)OPERATIONTYPES.OT_Set;
+            if (OTName == OPERATIONTYPES.OT_Get.ToString()) return (int)OPERATIONTYPES.OT_Get;
+            if (OTName == OPERATIONTYPES.OT_2.ToString()) return (int)OPERATIONTYPES.OT_2;
+            if (OTName == OPERATIONTYPES.OT_Start.ToString()) return (int)OPERATIONTYPES.OT_Start;
+            if (OTName == OPERATIONTYPES.OT_End.ToString()) return (int)OPERATIONTYPES.OT_End;
+            if (OTName == OPERATIONTYPES.OT_SetGet.ToString()) return (int)OPERATIONTYPES.OT_SetGet;
+            if (OTName == OPERATIONTYPES.OT_6.ToString()) return (int)OPERATIONTYPES.OT_6;
+            if (OTName == OPERATIONTYPES.OT_7.ToString()) return (int)OPERATIONTYPES.OT_7;
+            if (OTName == OPERATIONTYPES.OT_Status.ToString()) return (int)OPERATIONTYPES.OT_Status;
+            if (OTName == OPERATIONTYPES.OT_FrameDone.ToString()) return (int)OPERATIONTYPES.OT_FrameDone;
+            if (OTName == OPERATIONTYPES.OT_Busy.ToString()) return (int)OPERATIONTYPES.OT_Busy;
+            if (OTName == OPERATIONTYPES.OT_B.ToString()) return (int)OPERATIONTYPES.OT_B;
+            if (OTName == OPERATIONTYPES.OT_C.ToString()) return (int)OPERATIONTYPES.OT_C;
+            if (OTName == OPERATIONTYPES.OT_D.ToString()) return (int)OPERATIONTYPES.OT_D;
+            if (OTName == OPERATIONTYPES.OT_E.ToString()) return (int)OPERATIONTYPES.OT_E;
+            if (OTName == OPERATIONTYPES.OT_Error.ToString()) return (int)OPERATIONTYPES.OT_Error;
             return -1;
         }
 
